@@ -1,0 +1,59 @@
+using System.Runtime.InteropServices;
+
+namespace Interop.FenviMex
+{
+    [ClassInterface(ClassInterfaceType.None), TypeLibType(TypeLibTypeFlags.FHidden)]
+    public sealed class _IFPVerifyTemplateXEvents_SinkHelper : _IFPVerifyTemplateXEvents
+    {
+        public _IFPVerifyTemplateXEvents_DoneEventHandler m_DoneDelegate;
+        public _IFPVerifyTemplateXEvents_DevDisconnectedEventHandler m_DevDisconnectedDelegate;
+        public _IFPVerifyTemplateXEvents_DevConnectedEventHandler m_DevConnectedDelegate;
+        public _IFPVerifyTemplateXEvents_ErrorEventHandler m_ErrorDelegate;
+        public int m_dwCookie;
+
+        public void Done(bool FMRMatch, ref object[] FMRBuffers, AISecureModeMask Details_Renamed)
+        {
+            _IFPVerifyTemplateXEvents_DoneEventHandler tmp = m_DoneDelegate;
+            if (tmp != null)
+            {
+                tmp.Invoke(FMRMatch, ref FMRBuffers, Details_Renamed);
+            }
+        }
+
+        public void DevDisconnected()
+        {
+            _IFPVerifyTemplateXEvents_DevDisconnectedEventHandler tmp = m_DevDisconnectedDelegate;
+            if (tmp != null)
+            {
+                tmp.Invoke();
+            }
+        }
+
+        public void DevConnected()
+        {
+            _IFPVerifyTemplateXEvents_DevConnectedEventHandler tmp = m_DevConnectedDelegate;
+            if (tmp != null)
+            {
+                tmp.Invoke();
+            }
+        }
+
+        public void Error(AIErrors Errors_Renamed)
+        {
+            _IFPVerifyTemplateXEvents_ErrorEventHandler tmp = m_ErrorDelegate;
+            if (tmp != null)
+            {
+                tmp.Invoke(Errors_Renamed);
+            }
+        }
+
+        internal _IFPVerifyTemplateXEvents_SinkHelper()
+        {
+            m_dwCookie = 0;
+            m_DoneDelegate = null;
+            m_DevDisconnectedDelegate = null;
+            m_DevConnectedDelegate = null;
+            m_ErrorDelegate = null;
+        }
+    }
+}
