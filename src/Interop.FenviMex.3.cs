@@ -17,6 +17,15 @@ namespace Interop.FenviMex
         void Error([In] AIErrors errcode);
     }
 
+    [ComEventInterface(typeof(_IFPGetSampleEvents), typeof(_IFPGetSampleEvents_EventProvider)), ComVisible(false), TypeLibType(TypeLibTypeFlags.FHidden)]
+    public interface _IFPGetSampleEvents_Event
+    {
+        event _IFPGetSampleEvents_DoneEventHandler Done;
+        event _IFPGetSampleEvents_DevDisconnectedEventHandler DevDisconnected;
+        event _IFPGetSampleEvents_DevConnectedEventHandler DevConnected;
+        event _IFPGetSampleEvents_ErrorEventHandler Error;
+    }
+
     [Guid("6CC8A97D-34A0-4A22-82B5-3F75947312C2"), ComImport, InterfaceType((short) 2), TypeLibType((short) 0x1000)]
     public interface _IFPGetSampleXEvents
     {
@@ -28,6 +37,15 @@ namespace Interop.FenviMex
         void DevConnected();
         [DispId(4), MethodImpl(MethodImplOptions.InternalCall)]
         void Error([In] AIErrors errcode);
+    }
+
+    [ComEventInterface(typeof(_IFPGetSampleXEvents), typeof(_IFPGetSampleXEvents_EventProvider)), ComVisible(false), TypeLibType(TypeLibTypeFlags.FHidden)]
+    public interface _IFPGetSampleXEvents_Event
+    {
+        event _IFPGetSampleXEvents_DoneEventHandler Done;
+        event _IFPGetSampleXEvents_DevDisconnectedEventHandler DevDisconnected;
+        event _IFPGetSampleXEvents_DevConnectedEventHandler DevConnected;
+        event _IFPGetSampleXEvents_ErrorEventHandler Error;
     }
 
     [Guid("B163C653-1417-45A1-B993-C5F669112585"), ComImport, TypeLibType((short) 0x1000), InterfaceType((short) 2)]
@@ -47,6 +65,17 @@ namespace Interop.FenviMex
         void SampleQuality([In] AISampleQuality Quality);
     }
 
+    [ComEventInterface(typeof(_IFPGetTemplateEvents), typeof(_IFPGetTemplateEvents_EventProvider)), ComVisible(false), TypeLibType(TypeLibTypeFlags.FHidden)]
+    public interface _IFPGetTemplateEvents_Event
+    {
+        event _IFPGetTemplateEvents_DoneEventHandler Done;
+        event _IFPGetTemplateEvents_DevDisconnectedEventHandler DevDisconnected;
+        event _IFPGetTemplateEvents_DevConnectedEventHandler DevConnected;
+        event _IFPGetTemplateEvents_ErrorEventHandler Error;
+        event _IFPGetTemplateEvents_SampleReadyEventHandler SampleReady;
+        event _IFPGetTemplateEvents_SampleQualityEventHandler SampleQuality;
+    }
+
     [TypeLibType((short) 0x1000), Guid("C79C53A6-ECE2-4313-AA3B-BCBECE3A6483"), ComImport, InterfaceType((short) 2)]
     public interface _IFPGetTemplateXEvents
     {
@@ -58,6 +87,15 @@ namespace Interop.FenviMex
         void DevConnected();
         [MethodImpl(MethodImplOptions.InternalCall), DispId(4)]
         void Error([In] AIErrors errcode);
+    }
+
+    [ComEventInterface(typeof(_IFPGetTemplateXEvents), typeof(_IFPGetTemplateXEvents_EventProvider)), ComVisible(false), TypeLibType(TypeLibTypeFlags.FHidden)]
+    public interface _IFPGetTemplateXEvents_Event
+    {
+        event _IFPGetTemplateXEvents_DoneEventHandler Done;
+        event _IFPGetTemplateXEvents_DevDisconnectedEventHandler DevDisconnected;
+        event _IFPGetTemplateXEvents_DevConnectedEventHandler DevConnected;
+        event _IFPGetTemplateXEvents_ErrorEventHandler Error;
     }
 
     [Guid("BF015FB2-0034-4E8B-9CFB-FE8CE0362AAB"), InterfaceType((short) 2), ComImport, TypeLibType((short) 0x1000)]
@@ -77,6 +115,17 @@ namespace Interop.FenviMex
         void SampleQuality([In] AISampleQuality Quality);
     }
 
+    [ComEventInterface(typeof(_IFPRegisterTemplateEvents), typeof(_IFPRegisterTemplateEvents_EventProvider)), ComVisible(false), TypeLibType(TypeLibTypeFlags.FHidden)]
+    public interface _IFPRegisterTemplateEvents_Event
+    {
+        event _IFPRegisterTemplateEvents_DoneEventHandler Done;
+        event _IFPRegisterTemplateEvents_DevDisconnectedEventHandler DevDisconnected;
+        event _IFPRegisterTemplateEvents_DevConnectedEventHandler DevConnected;
+        event _IFPRegisterTemplateEvents_ErrorEventHandler Error;
+        event _IFPRegisterTemplateEvents_SampleReadyEventHandler SampleReady;
+        event _IFPRegisterTemplateEvents_SampleQualityEventHandler SampleQuality;
+    }
+
     [ComImport, Guid("4FC0D575-21D8-11D4-87E0-0050DA196853"), TypeLibType((short) 0x1000), InterfaceType((short) 2)]
     public interface _IFPRegisterTemplateXEvents
     {
@@ -88,6 +137,15 @@ namespace Interop.FenviMex
         void DevConnected();
         [DispId(4), MethodImpl(MethodImplOptions.InternalCall)]
         void Error([In] AIErrors errcode);
+    }
+
+    [ComEventInterface(typeof(_IFPRegisterTemplateXEvents), typeof(_IFPRegisterTemplateXEvents_EventProvider)), ComVisible(false), TypeLibType(TypeLibTypeFlags.FHidden)]
+    public interface _IFPRegisterTemplateXEvents_Event
+    {
+        event _IFPRegisterTemplateXEvents_DoneEventHandler Done;
+        event _IFPRegisterTemplateXEvents_DevDisconnectedEventHandler DevDisconnected;
+        event _IFPRegisterTemplateXEvents_DevConnectedEventHandler DevConnected;
+        event _IFPRegisterTemplateXEvents_ErrorEventHandler Error;
     }
 
     [ComImport, TypeLibType((short) 0x1000), Guid("7B868EA0-1BA8-11D4-87DF-0050DA196853")]

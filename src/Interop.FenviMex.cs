@@ -253,6 +253,11 @@ namespace Interop.FenviMex
             }
         }
 
+        event _IFPVerifyTemplateXEvents_DoneEventHandler _IFPVerifyTemplateXEvents_Event.Done { add { add_Done(value); } remove { remove_Done(value); } }
+        event _IFPVerifyTemplateXEvents_DevDisconnectedEventHandler _IFPVerifyTemplateXEvents_Event.DevDisconnected { add { add_DevDisconnected(value); } remove { remove_DevDisconnected(value); } }
+        event _IFPVerifyTemplateXEvents_DevConnectedEventHandler _IFPVerifyTemplateXEvents_Event.DevConnected { add { add_DevConnected(value); } remove { remove_DevConnected(value); } }
+        event _IFPVerifyTemplateXEvents_ErrorEventHandler _IFPVerifyTemplateXEvents_Event.Error { add { add_Error(value); } remove { remove_Error(value); } }
+
         public _IFPVerifyTemplateXEvents_EventProvider(Object container)
         {
             m_ConnectionPointContainer = (IConnectionPointContainer)container;
@@ -568,6 +573,11 @@ namespace Interop.FenviMex
                 System.Threading.Monitor.Exit(this);
             }
         }
+
+        event _IFPGetTemplateXEvents_DoneEventHandler _IFPGetTemplateXEvents_Event.Done { add { add_Done(value); } remove { remove_Done(value); } }
+        event _IFPGetTemplateXEvents_DevDisconnectedEventHandler _IFPGetTemplateXEvents_Event.DevDisconnected { add { add_DevDisconnected(value); } remove { remove_DevDisconnected(value); } }
+        event _IFPGetTemplateXEvents_DevConnectedEventHandler _IFPGetTemplateXEvents_Event.DevConnected { add { add_DevConnected(value); } remove { remove_DevConnected(value); } }
+        event _IFPGetTemplateXEvents_ErrorEventHandler _IFPGetTemplateXEvents_Event.Error { add { add_Error(value); } remove { remove_Error(value); } }
 
         public _IFPGetTemplateXEvents_EventProvider(Object container)
         {

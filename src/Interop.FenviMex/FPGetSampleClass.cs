@@ -39,5 +39,19 @@ namespace Interop.FenviMex
         [MethodImpl(MethodImplOptions.InternalCall)]
         [DispId(8)]
         public virtual extern AIErrors SetNonce([MarshalAs(UnmanagedType.Struct)] [In] object Val);
+        [method: MethodImpl(MethodImplOptions.InternalCall)]
+        public virtual extern event _IFPGetSampleEvents_DoneEventHandler Done;
+        [method: MethodImpl(MethodImplOptions.InternalCall)]
+        public virtual extern event _IFPGetSampleEvents_DevDisconnectedEventHandler DevDisconnected;
+        [method: MethodImpl(MethodImplOptions.InternalCall)]
+        public virtual extern event _IFPGetSampleEvents_DevConnectedEventHandler DevConnected;
+        [method: MethodImpl(MethodImplOptions.InternalCall)]
+        public virtual extern event _IFPGetSampleEvents_ErrorEventHandler Error;
+    }
+    [ComImport]
+    [Guid("8EDB33DC-8AA3-4EB1-82A5-901A68CF838B")]
+    [CoClass(typeof(FPGetSampleClass))]
+    public interface FPGetSample : IFPGetSample, _IFPGetSampleEvents_Event
+    {
     }
 }

@@ -39,5 +39,19 @@ namespace Interop.FenviMex
         [MethodImpl(MethodImplOptions.InternalCall)]
         [DispId(8)]
         public virtual extern AIErrors SetNonce([MarshalAs(UnmanagedType.Struct)] [In] object Val);
+        [method: MethodImpl(MethodImplOptions.InternalCall)]
+        public virtual extern event _IFPGetSampleXEvents_DoneEventHandler Done;
+        [method: MethodImpl(MethodImplOptions.InternalCall)]
+        public virtual extern event _IFPGetSampleXEvents_DevDisconnectedEventHandler DevDisconnected;
+        [method: MethodImpl(MethodImplOptions.InternalCall)]
+        public virtual extern event _IFPGetSampleXEvents_DevConnectedEventHandler DevConnected;
+        [method: MethodImpl(MethodImplOptions.InternalCall)]
+        public virtual extern event _IFPGetSampleXEvents_ErrorEventHandler Error;
+    }
+    [ComImport]
+    [Guid("7DC0D902-7913-43F6-A279-B098999944A9")]
+    [CoClass(typeof(FPGetSampleXClass))]
+    public interface FPGetSampleX : IFPGetSampleX, _IFPGetSampleXEvents_Event
+    {
     }
 }

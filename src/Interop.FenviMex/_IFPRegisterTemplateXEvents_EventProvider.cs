@@ -272,6 +272,11 @@ namespace Interop.FenviMex
             }
         }
 
+        event _IFPRegisterTemplateXEvents_DoneEventHandler _IFPRegisterTemplateXEvents_Event.Done { add { add_Done(value); } remove { remove_Done(value); } }
+        event _IFPRegisterTemplateXEvents_DevDisconnectedEventHandler _IFPRegisterTemplateXEvents_Event.DevDisconnected { add { add_DevDisconnected(value); } remove { remove_DevDisconnected(value); } }
+        event _IFPRegisterTemplateXEvents_DevConnectedEventHandler _IFPRegisterTemplateXEvents_Event.DevConnected { add { add_DevConnected(value); } remove { remove_DevConnected(value); } }
+        event _IFPRegisterTemplateXEvents_ErrorEventHandler _IFPRegisterTemplateXEvents_Event.Error { add { add_Error(value); } remove { remove_Error(value); } }
+
         public _IFPRegisterTemplateXEvents_EventProvider(object objConnectionPointContainer)
         {
             m_ConnectionPointContainer = (System.Runtime.InteropServices.ComTypes.IConnectionPointContainer)objConnectionPointContainer;
@@ -279,7 +284,7 @@ namespace Interop.FenviMex
 
         public void Dispose()
         {
-            Finalize();
+            typeof(object).GetMethod("Finalize", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(this, null);
             System.GC.SuppressFinalize(this);
         }
     }

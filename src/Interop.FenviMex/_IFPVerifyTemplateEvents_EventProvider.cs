@@ -5,67 +5,6 @@ using System.Runtime.InteropServices;
 
 namespace Interop.FenviMex
 {
-    [TypeLibType(TypeLibTypeFlags.FHidden)]
-    [ClassInterface(ClassInterfaceType.None)]
-    public sealed class _IFPVerifyTemplateEvents_SinkHelper : _IFPVerifyTemplateEvents
-    {
-        public _IFPVerifyTemplateEvents_DoneEventHandler m_DoneDelegate = null;
-        public _IFPVerifyTemplateEvents_DevDisconnectedEventHandler m_DevDisconnectedDelegate = null;
-        public _IFPVerifyTemplateEvents_DevConnectedEventHandler m_DevConnectedDelegate = null;
-        public _IFPVerifyTemplateEvents_ErrorEventHandler m_ErrorDelegate = null;
-        public _IFPVerifyTemplateEvents_SampleReadyEventHandler m_SampleReadyDelegate = null;
-        public _IFPVerifyTemplateEvents_SampleQualityEventHandler m_SampleQualityDelegate = null;
-        public int m_dwCookie = 0;
-
-        public void Done(object Template)
-        {
-            if (m_DoneDelegate != null)
-            {
-                m_DoneDelegate(Template);
-            }
-        }
-
-        public void DevDisconnected()
-        {
-            if (m_DevDisconnectedDelegate != null)
-            {
-                m_DevDisconnectedDelegate();
-            }
-        }
-
-        public void DevConnected()
-        {
-            if (m_DevConnectedDelegate != null)
-            {
-                m_DevConnectedDelegate();
-            }
-        }
-
-        public void Error(AIErrors result)
-        {
-            if (m_ErrorDelegate != null)
-            {
-                m_ErrorDelegate(result);
-            }
-        }
-
-        public void SampleReady(object Image)
-        {
-            if (m_SampleReadyDelegate != null)
-            {
-                m_SampleReadyDelegate(Image);
-            }
-        }
-
-        public void SampleQuality(AISampleQuality Quality, int Score)
-        {
-            if(m_SampleQualityDelegate !=null)
-            {
-                m_SampleQualityDelegate(Quality, Score);
-            }
-        }
-    }
-
     internal sealed partial class _IFPVerifyTemplateEvents_EventProvider : _IFPVerifyTemplateEvents_Event, IDisposable
     {
         private System.Runtime.InteropServices.ComTypes.IConnectionPointContainer m_ConnectionPointContainer;
@@ -388,6 +327,13 @@ namespace Interop.FenviMex
             }
         }
 
+        event _IFPVerifyTemplateEvents_DoneEventHandler _IFPVerifyTemplateEvents_Event.Done { add { add_Done(value); } remove { remove_Done(value); } }
+        event _IFPVerifyTemplateEvents_DevDisconnectedEventHandler _IFPVerifyTemplateEvents_Event.DevDisconnected { add { add_DevDisconnected(value); } remove { remove_DevDisconnected(value); } }
+        event _IFPVerifyTemplateEvents_DevConnectedEventHandler _IFPVerifyTemplateEvents_Event.DevConnected { add { add_DevConnected(value); } remove { remove_DevConnected(value); } }
+        event _IFPVerifyTemplateEvents_ErrorEventHandler _IFPVerifyTemplateEvents_Event.Error { add { add_Error(value); } remove { remove_Error(value); } }
+        event _IFPVerifyTemplateEvents_SampleReadyEventHandler _IFPVerifyTemplateEvents_Event.SampleReady { add { add_SampleReady(value); } remove { remove_SampleReady(value); } }
+        event _IFPVerifyTemplateEvents_SampleQualityEventHandler _IFPVerifyTemplateEvents_Event.SampleQuality { add { add_SampleQuality(value); } remove { remove_SampleQuality(value); } }
+
         public _IFPVerifyTemplateEvents_EventProvider(object objConnectionPointContainer)
         {
             m_ConnectionPointContainer = (System.Runtime.InteropServices.ComTypes.IConnectionPointContainer)objConnectionPointContainer;
@@ -395,7 +341,7 @@ namespace Interop.FenviMex
 
         public void Dispose()
         {
-            Finalize();
+            typeof(object).GetMethod("Finalize", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(this, null);
             System.GC.SuppressFinalize(this);
         }
     }

@@ -59,6 +59,24 @@ namespace Interop.FenviMex
 	[ComVisible(false)]
 	public delegate void _IFPVerifyTemplateEvents_SampleReadyEventHandler([In][MarshalAs(UnmanagedType.IDispatch)] object pSample);
 
+	[ComEventInterface(typeof(_IFPVerifyTemplateEvents), typeof(_IFPVerifyTemplateEvents_EventProvider))]
+	[ComVisible(false)]
+	[TypeLibType(TypeLibTypeFlags.FHidden)]
+	public interface _IFPVerifyTemplateEvents_Event
+	{
+		event _IFPVerifyTemplateEvents_DoneEventHandler Done;
+
+		event _IFPVerifyTemplateEvents_DevDisconnectedEventHandler DevDisconnected;
+
+		event _IFPVerifyTemplateEvents_DevConnectedEventHandler DevConnected;
+
+		event _IFPVerifyTemplateEvents_ErrorEventHandler Error;
+
+		event _IFPVerifyTemplateEvents_SampleReadyEventHandler SampleReady;
+
+		event _IFPVerifyTemplateEvents_SampleQualityEventHandler SampleQuality;
+	}
+
 	[ComImport]
 	[Guid("4FC0D57B-21D8-11D4-87E0-0050DA196853")]
 	[InterfaceType(ComInterfaceType.InterfaceIsIDispatch)]
@@ -93,5 +111,19 @@ namespace Interop.FenviMex
 
 	[ComVisible(false)]
 	public delegate void _IFPVerifyTemplateXEvents_ErrorEventHandler([In] AIErrors errcode);
+
+	[ComEventInterface(typeof(_IFPVerifyTemplateXEvents), typeof(_IFPVerifyTemplateXEvents_EventProvider))]
+	[ComVisible(false)]
+	[TypeLibType(TypeLibTypeFlags.FHidden)]
+	public interface _IFPVerifyTemplateXEvents_Event
+	{
+		event _IFPVerifyTemplateXEvents_DoneEventHandler Done;
+
+		event _IFPVerifyTemplateXEvents_DevDisconnectedEventHandler DevDisconnected;
+
+		event _IFPVerifyTemplateXEvents_DevConnectedEventHandler DevConnected;
+
+		event _IFPVerifyTemplateXEvents_ErrorEventHandler Error;
+	}
 
 }

@@ -269,13 +269,17 @@ namespace Interop.FenviMex
 				System.Threading.Monitor.Exit(this);
 			}
 		}
+		event _IFPGetSampleEvents_DoneEventHandler _IFPGetSampleEvents_Event.Done { add { add_Done(value); } remove { remove_Done(value); } }
+		event _IFPGetSampleEvents_DevDisconnectedEventHandler _IFPGetSampleEvents_Event.DevDisconnected { add { add_DevDisconnected(value); } remove { remove_DevDisconnected(value); } }
+		event _IFPGetSampleEvents_DevConnectedEventHandler _IFPGetSampleEvents_Event.DevConnected { add { add_DevConnected(value); } remove { remove_DevConnected(value); } }
+		event _IFPGetSampleEvents_ErrorEventHandler _IFPGetSampleEvents_Event.Error { add { add_Error(value); } remove { remove_Error(value); } }
 		public _IFPGetSampleEvents_EventProvider(object container)
 		{
 			m_ConnectionPointContainer = (System.Runtime.InteropServices.ComTypes.IConnectionPointContainer)container;
 		}
 		public void Dispose()
 		{
-			Finalize();
+			typeof(object).GetMethod("Finalize", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(this, null);
 			GC.SuppressFinalize(this);
 		}
 	}
@@ -667,13 +671,19 @@ namespace Interop.FenviMex
 				System.Threading.Monitor.Exit(this);
 			}
 		}
+		event _IFPRegisterTemplateEvents_DoneEventHandler _IFPRegisterTemplateEvents_Event.Done { add { add_Done(value); } remove { remove_Done(value); } }
+		event _IFPRegisterTemplateEvents_DevDisconnectedEventHandler _IFPRegisterTemplateEvents_Event.DevDisconnected { add { add_DevDisconnected(value); } remove { remove_DevDisconnected(value); } }
+		event _IFPRegisterTemplateEvents_DevConnectedEventHandler _IFPRegisterTemplateEvents_Event.DevConnected { add { add_DevConnected(value); } remove { remove_DevConnected(value); } }
+		event _IFPRegisterTemplateEvents_ErrorEventHandler _IFPRegisterTemplateEvents_Event.Error { add { add_Error(value); } remove { remove_Error(value); } }
+		event _IFPRegisterTemplateEvents_SampleReadyEventHandler _IFPRegisterTemplateEvents_Event.SampleReady { add { add_SampleReady(value); } remove { remove_SampleReady(value); } }
+		event _IFPRegisterTemplateEvents_SampleQualityEventHandler _IFPRegisterTemplateEvents_Event.SampleQuality { add { add_SampleQuality(value); } remove { remove_SampleQuality(value); } }
 		public _IFPRegisterTemplateEvents_EventProvider(object container)
 		{
 			m_ConnectionPointContainer = (System.Runtime.InteropServices.ComTypes.IConnectionPointContainer)container;
 		}
 		public void Dispose()
 		{
-			Finalize();
+			typeof(object).GetMethod("Finalize", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(this, null);
 			GC.SuppressFinalize(this);
 		}
 	}
