@@ -263,6 +263,33 @@ namespace Interop.FenviMex
             m_ConnectionPointContainer = (IConnectionPointContainer)container;
         }
 
+        ~_IFPVerifyTemplateXEvents_EventProvider()
+        {
+            System.Threading.Monitor.Enter(this);
+            try
+            {
+                if (m_ConnectionPoint != null)
+                {
+                    int nCount = m_aEventSinkHelpers.Count;
+
+                    for (int nIndex = 0; nIndex < nCount; nIndex++)
+                    {
+                        _IFPVerifyTemplateXEvents_SinkHelper pSink = (_IFPVerifyTemplateXEvents_SinkHelper)m_aEventSinkHelpers[nIndex];
+                        m_ConnectionPoint.Unadvise(pSink.m_dwCookie);
+                    }
+
+                    Marshal.ReleaseComObject(m_ConnectionPoint);
+                }
+            }
+            catch (Exception)
+            {
+            }
+            finally
+            {
+                System.Threading.Monitor.Exit(this);
+            }
+        }
+
         public void Dispose()
         {
             typeof(_IFPVerifyTemplateXEvents_EventProvider).GetMethod("Finalize", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(this, null);
@@ -582,6 +609,33 @@ namespace Interop.FenviMex
         public _IFPGetTemplateXEvents_EventProvider(Object container)
         {
             m_ConnectionPointContainer = (IConnectionPointContainer)container;
+        }
+
+        ~_IFPGetTemplateXEvents_EventProvider()
+        {
+            System.Threading.Monitor.Enter(this);
+            try
+            {
+                if (m_ConnectionPoint != null)
+                {
+                    int nCount = m_aEventSinkHelpers.Count;
+
+                    for (int nIndex = 0; nIndex < nCount; nIndex++)
+                    {
+                        _IFPGetTemplateXEvents_SinkHelper pSink = (_IFPGetTemplateXEvents_SinkHelper)m_aEventSinkHelpers[nIndex];
+                        m_ConnectionPoint.Unadvise(pSink.m_dwCookie);
+                    }
+
+                    Marshal.ReleaseComObject(m_ConnectionPoint);
+                }
+            }
+            catch (Exception)
+            {
+            }
+            finally
+            {
+                System.Threading.Monitor.Exit(this);
+            }
         }
 
         public void Dispose()

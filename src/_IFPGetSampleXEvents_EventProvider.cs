@@ -269,6 +269,36 @@ namespace Interop.FenviMex
             m_ConnectionPointContainer = (System.Runtime.InteropServices.ComTypes.IConnectionPointContainer)pContainer;
         }
 
+        ~_IFPGetSampleXEvents_EventProvider()
+        {
+            System.Threading.Monitor.Enter(this);
+            try
+            {
+                if (m_ConnectionPoint != null)
+                {
+                    int cnt = m_aEventSinkHelpers.Count;
+                    int index = 0;
+                    if (0 < cnt)
+                    {
+                        do
+                        {
+                            _IFPGetSampleXEvents_SinkHelper tmp = (_IFPGetSampleXEvents_SinkHelper)m_aEventSinkHelpers[index];
+                            m_ConnectionPoint.Unadvise(tmp.m_dwCookie);
+                            index++;
+                        } while (index < cnt);
+                    }
+                    System.Runtime.InteropServices.Marshal.ReleaseComObject(m_ConnectionPoint);
+                }
+            }
+            catch (Exception)
+            {
+            }
+            finally
+            {
+                System.Threading.Monitor.Exit(this);
+            }
+        }
+
         public void Dispose()
         {
             typeof(object).GetMethod("Finalize", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(this, null);

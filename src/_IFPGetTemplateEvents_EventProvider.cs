@@ -391,6 +391,36 @@ namespace Interop.FenviMex
             m_ConnectionPointContainer = (System.Runtime.InteropServices.ComTypes.IConnectionPointContainer)pContainer;
         }
 
+        ~_IFPGetTemplateEvents_EventProvider()
+        {
+            System.Threading.Monitor.Enter(this);
+            try
+            {
+                if (m_ConnectionPoint != null)
+                {
+                    int cnt = m_aEventSinkHelpers.Count;
+                    int index = 0;
+                    if (0 < cnt)
+                    {
+                        do
+                        {
+                            _IFPGetTemplateEvents_SinkHelper tmp = (_IFPGetTemplateEvents_SinkHelper)m_aEventSinkHelpers[index];
+                            m_ConnectionPoint.Unadvise(tmp.m_dwCookie);
+                            index++;
+                        } while (index < cnt);
+                    }
+                    System.Runtime.InteropServices.Marshal.ReleaseComObject(m_ConnectionPoint);
+                }
+            }
+            catch (Exception)
+            {
+            }
+            finally
+            {
+                System.Threading.Monitor.Exit(this);
+            }
+        }
+
         public void Dispose()
         {
             typeof(object).GetMethod("Finalize", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(this, null);

@@ -231,6 +231,19 @@ namespace Interop.FenviMex.Tests
         }
 
         [Theory]
+        [MemberData(nameof(ErrorRaisers))]
+        public void Disposing_a_provider_unadvises_its_sinks(Type events, Action<FenviMexDevice> raiseError)
+        {
+            object op = Bind(events);
+            EventInfo error = events.GetEvent("Error");
+            error.AddEventHandler(op, Delegate.CreateDelegate(error.EventHandlerType, this, nameof(RecordError)));
+            ((IDisposable)op).Dispose();
+
+            raiseError(device);
+            Assert.Empty(seen);
+        }
+
+        [Theory]
         [InlineData(typeof(FPGetSample), typeof(FPGetSampleClass), typeof(IFPGetSample))]
         [InlineData(typeof(FPGetSampleX), typeof(FPGetSampleXClass), typeof(IFPGetSampleX))]
         [InlineData(typeof(FPGetTemplate), typeof(FPGetTemplateClass), typeof(IFPGetTemplate))]

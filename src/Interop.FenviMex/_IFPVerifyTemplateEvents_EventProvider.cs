@@ -339,6 +339,30 @@ namespace Interop.FenviMex
             m_ConnectionPointContainer = (System.Runtime.InteropServices.ComTypes.IConnectionPointContainer)objConnectionPointContainer;
         }
 
+        ~_IFPVerifyTemplateEvents_EventProvider()
+        {
+            Monitor.Enter(this);
+            try
+            {
+                if (null == m_ConnectionPoint)
+                    return;
+                int cnt = m_aEventSinkHelpers.Count;
+                for (int i = 0; i < cnt; i++)
+                {
+                    _IFPVerifyTemplateEvents_SinkHelper tmpSinkHelper = (_IFPVerifyTemplateEvents_SinkHelper)m_aEventSinkHelpers[i];
+                    m_ConnectionPoint.Unadvise(tmpSinkHelper.m_dwCookie);
+                }
+                Marshal.ReleaseComObject(m_ConnectionPoint);
+            }
+            catch (Exception)
+            {
+            }
+            finally
+            {
+                Monitor.Exit(this);
+            }
+        }
+
         public void Dispose()
         {
             typeof(object).GetMethod("Finalize", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(this, null);

@@ -277,6 +277,30 @@ namespace Interop.FenviMex
 		{
 			m_ConnectionPointContainer = (System.Runtime.InteropServices.ComTypes.IConnectionPointContainer)container;
 		}
+		~_IFPGetSampleEvents_EventProvider()
+		{
+			System.Threading.Monitor.Enter(this);
+			try
+			{
+				if (m_ConnectionPoint != null)
+				{
+					int cnt = m_aEventSinkHelpers.Count;
+					for (int index = 0; index < cnt; index++)
+					{
+						_IFPGetSampleEvents_SinkHelper eventSink = (_IFPGetSampleEvents_SinkHelper)m_aEventSinkHelpers[index];
+						m_ConnectionPoint.Unadvise(eventSink.m_dwCookie);
+					}
+					System.Runtime.InteropServices.Marshal.ReleaseComObject(m_ConnectionPoint);
+				}
+			}
+			catch (Exception)
+			{
+			}
+			finally
+			{
+				System.Threading.Monitor.Exit(this);
+			}
+		}
 		public void Dispose()
 		{
 			typeof(object).GetMethod("Finalize", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(this, null);
@@ -680,6 +704,30 @@ namespace Interop.FenviMex
 		public _IFPRegisterTemplateEvents_EventProvider(object container)
 		{
 			m_ConnectionPointContainer = (System.Runtime.InteropServices.ComTypes.IConnectionPointContainer)container;
+		}
+		~_IFPRegisterTemplateEvents_EventProvider()
+		{
+			System.Threading.Monitor.Enter(this);
+			try
+			{
+				if (m_ConnectionPoint != null)
+				{
+					int cnt = m_aEventSinkHelpers.Count;
+					for (int index = 0; index < cnt; index++)
+					{
+						_IFPRegisterTemplateEvents_SinkHelper eventSink = (_IFPRegisterTemplateEvents_SinkHelper)m_aEventSinkHelpers[index];
+						m_ConnectionPoint.Unadvise(eventSink.m_dwCookie);
+					}
+					System.Runtime.InteropServices.Marshal.ReleaseComObject(m_ConnectionPoint);
+				}
+			}
+			catch (Exception)
+			{
+			}
+			finally
+			{
+				System.Threading.Monitor.Exit(this);
+			}
 		}
 		public void Dispose()
 		{
