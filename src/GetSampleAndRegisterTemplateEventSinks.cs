@@ -11,11 +11,11 @@ namespace Interop.FenviMex
 		public _IFPGetSampleEvents_DevConnectedEventHandler m_DevConnectedDelegate;
 		public _IFPGetSampleEvents_ErrorEventHandler m_ErrorDelegate;
 		public int m_dwCookie;
-		public void Done(object a)
+		public void Done(object pSample)
 		{
 			if (m_DoneDelegate != null)
 			{
-				m_DoneDelegate(a);
+				m_DoneDelegate(pSample);
 			}
 		}
 		public void DevDisconnected()
@@ -32,11 +32,11 @@ namespace Interop.FenviMex
 				m_DevConnectedDelegate();
 			}
 		}
-		public void Error([In] AIErrors a)
+		public void Error([In] AIErrors errcode)
 		{
 			if (m_ErrorDelegate != null)
 			{
-				m_ErrorDelegate(a);
+				m_ErrorDelegate(errcode);
 			}
 		}
 		internal _IFPGetSampleEvents_SinkHelper()
@@ -317,11 +317,11 @@ namespace Interop.FenviMex
 		public _IFPRegisterTemplateEvents_SampleReadyEventHandler m_SampleReadyDelegate;
 		public _IFPRegisterTemplateEvents_SampleQualityEventHandler m_SampleQualityDelegate;
 		public int m_dwCookie;
-		public void Done(object a)
+		public void Done(object pTemplate)
 		{
 			if (m_DoneDelegate != null)
 			{
-				m_DoneDelegate(a);
+				m_DoneDelegate(pTemplate);
 			}
 		}
 		public void DevDisconnected()
@@ -338,25 +338,25 @@ namespace Interop.FenviMex
 				m_DevConnectedDelegate();
 			}
 		}
-		public void Error([In] AIErrors a)
+		public void Error([In] AIErrors errcode)
 		{
 			if (m_ErrorDelegate != null)
 			{
-				m_ErrorDelegate(a);
+				m_ErrorDelegate(errcode);
 			}
 		}
-		public void SampleReady(object a)
+		public void SampleReady(object pSample)
 		{
 			if (m_SampleReadyDelegate != null)
 			{
-				m_SampleReadyDelegate(a);
+				m_SampleReadyDelegate(pSample);
 			}
 		}
-		public void SampleQuality([In] AISampleQuality a)
+		public void SampleQuality([In] AISampleQuality Quality)
 		{
 			if (m_SampleQualityDelegate != null)
 			{
-				m_SampleQualityDelegate(a);
+				m_SampleQualityDelegate(Quality);
 			}
 		}
 		internal _IFPRegisterTemplateEvents_SinkHelper()
@@ -745,11 +745,11 @@ namespace Interop.FenviMex
 		public _IFPGetTemplateEvents_SampleReadyEventHandler m_SampleReadyDelegate;
 		public _IFPGetTemplateEvents_SampleQualityEventHandler m_SampleQualityDelegate;
 		public int m_dwCookie;
-		public void Done(object a)
+		public void Done(object pTemplate)
 		{
 			if (m_DoneDelegate != null)
 			{
-				m_DoneDelegate(a);
+				m_DoneDelegate(pTemplate);
 			}
 		}
 		public void DevDisconnected()
@@ -766,25 +766,25 @@ namespace Interop.FenviMex
 				m_DevConnectedDelegate();
 			}
 		}
-		public void Error([In] AIErrors a)
+		public void Error([In] AIErrors errcode)
 		{
 			if (m_ErrorDelegate != null)
 			{
-				m_ErrorDelegate(a);
+				m_ErrorDelegate(errcode);
 			}
 		}
-		public void SampleReady(object a)
+		public void SampleReady(object pSample)
 		{
 			if (m_SampleReadyDelegate != null)
 			{
-				m_SampleReadyDelegate(a);
+				m_SampleReadyDelegate(pSample);
 			}
 		}
-		public void SampleQuality([In] AISampleQuality a)
+		public void SampleQuality([In] AISampleQuality Quality)
 		{
 			if (m_SampleQualityDelegate != null)
 			{
-				m_SampleQualityDelegate(a);
+				m_SampleQualityDelegate(Quality);
 			}
 		}
 		internal _IFPGetTemplateEvents_SinkHelper()

@@ -675,11 +675,11 @@ namespace Interop.FenviMex
             this.m_SampleQualityDelegate = null;
         }
 
-        public void Done(bool bMatch, ref object[] Templates, AISecureModeMask fSecureModeMask)
+        public void Done(bool bMatch, ref object[] pInfo, AISecureModeMask fSecureModeMask)
         {
             if (m_DoneDelegate != null)
             {
-                m_DoneDelegate(bMatch, ref Templates, fSecureModeMask);
+                m_DoneDelegate(bMatch, ref pInfo, fSecureModeMask);
             }
         }
 

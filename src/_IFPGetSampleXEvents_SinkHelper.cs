@@ -12,12 +12,12 @@ namespace Interop.FenviMex
         public _IFPGetSampleXEvents_ErrorEventHandler m_ErrorDelegate;
         public int m_dwCookie;
 
-        public void Done(System.Object obj)
+        public void Done(object pSample)
         {
             _IFPGetSampleXEvents_DoneEventHandler tmp = m_DoneDelegate;
             if (tmp != null)
             {
-                tmp.Invoke(obj);
+                tmp.Invoke(pSample);
             }
         }
 
@@ -39,12 +39,12 @@ namespace Interop.FenviMex
             }
         }
 
-        public void Error(AIErrors Errors_Renamed)
+        public void Error(AIErrors errcode)
         {
             _IFPGetSampleXEvents_ErrorEventHandler tmp = m_ErrorDelegate;
             if (tmp != null)
             {
-                tmp.Invoke(Errors_Renamed);
+                tmp.Invoke(errcode);
             }
         }
 

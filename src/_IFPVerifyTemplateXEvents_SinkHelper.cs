@@ -11,12 +11,12 @@ namespace Interop.FenviMex
         public _IFPVerifyTemplateXEvents_ErrorEventHandler m_ErrorDelegate;
         public int m_dwCookie;
 
-        public void Done(bool FMRMatch, ref object[] FMRBuffers, AISecureModeMask Details_Renamed)
+        public void Done(bool VerifyOk, ref object[] pInfo, AISecureModeMask Val)
         {
             _IFPVerifyTemplateXEvents_DoneEventHandler tmp = m_DoneDelegate;
             if (tmp != null)
             {
-                tmp.Invoke(FMRMatch, ref FMRBuffers, Details_Renamed);
+                tmp.Invoke(VerifyOk, ref pInfo, Val);
             }
         }
 
@@ -38,12 +38,12 @@ namespace Interop.FenviMex
             }
         }
 
-        public void Error(AIErrors Errors_Renamed)
+        public void Error(AIErrors errcode)
         {
             _IFPVerifyTemplateXEvents_ErrorEventHandler tmp = m_ErrorDelegate;
             if (tmp != null)
             {
-                tmp.Invoke(Errors_Renamed);
+                tmp.Invoke(errcode);
             }
         }
 
