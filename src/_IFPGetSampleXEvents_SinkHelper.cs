@@ -14,37 +14,33 @@ namespace Interop.FenviMex
 
         public void Done(object pSample)
         {
-            _IFPGetSampleXEvents_DoneEventHandler tmp = m_DoneDelegate;
-            if (tmp != null)
+            if (m_DoneDelegate != null)
             {
-                tmp.Invoke(pSample);
+                m_DoneDelegate(pSample);
             }
         }
 
         public void DevDisconnected()
         {
-            _IFPGetSampleXEvents_DevDisconnectedEventHandler tmp = m_DevDisconnectedDelegate;
-            if (tmp != null)
+            if (m_DevDisconnectedDelegate != null)
             {
-                tmp.Invoke();
+                m_DevDisconnectedDelegate();
             }
         }
 
         public void DevConnected()
         {
-            _IFPGetSampleXEvents_DevConnectedEventHandler tmp = m_DevConnectedDelegate;
-            if (tmp != null)
+            if (m_DevConnectedDelegate != null)
             {
-                tmp.Invoke();
+                m_DevConnectedDelegate();
             }
         }
 
         public void Error(AIErrors errcode)
         {
-            _IFPGetSampleXEvents_ErrorEventHandler tmp = m_ErrorDelegate;
-            if (tmp != null)
+            if (m_ErrorDelegate != null)
             {
-                tmp.Invoke(errcode);
+                m_ErrorDelegate(errcode);
             }
         }
 

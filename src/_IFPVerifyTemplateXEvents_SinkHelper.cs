@@ -13,37 +13,33 @@ namespace Interop.FenviMex
 
         public void Done(bool VerifyOk, ref object[] pInfo, AISecureModeMask Val)
         {
-            _IFPVerifyTemplateXEvents_DoneEventHandler tmp = m_DoneDelegate;
-            if (tmp != null)
+            if (m_DoneDelegate != null)
             {
-                tmp.Invoke(VerifyOk, ref pInfo, Val);
+                m_DoneDelegate(VerifyOk, ref pInfo, Val);
             }
         }
 
         public void DevDisconnected()
         {
-            _IFPVerifyTemplateXEvents_DevDisconnectedEventHandler tmp = m_DevDisconnectedDelegate;
-            if (tmp != null)
+            if (m_DevDisconnectedDelegate != null)
             {
-                tmp.Invoke();
+                m_DevDisconnectedDelegate();
             }
         }
 
         public void DevConnected()
         {
-            _IFPVerifyTemplateXEvents_DevConnectedEventHandler tmp = m_DevConnectedDelegate;
-            if (tmp != null)
+            if (m_DevConnectedDelegate != null)
             {
-                tmp.Invoke();
+                m_DevConnectedDelegate();
             }
         }
 
         public void Error(AIErrors errcode)
         {
-            _IFPVerifyTemplateXEvents_ErrorEventHandler tmp = m_ErrorDelegate;
-            if (tmp != null)
+            if (m_ErrorDelegate != null)
             {
-                tmp.Invoke(errcode);
+                m_ErrorDelegate(errcode);
             }
         }
 
