@@ -14,10 +14,10 @@ namespace Interop.FenviMex
 
         private void Init()
         {
-            IConnectionPoint tmp = null;
-            Guid tmp2 = new Guid("{4FC0D57B-21D8-11D4-87E0-0050DA196853}");
-            m_ConnectionPointContainer.FindConnectionPoint(ref tmp2, out tmp);
-            m_ConnectionPoint = tmp;
+            IConnectionPoint pCP = null;
+            Guid IID_Event = new Guid("{4FC0D57B-21D8-11D4-87E0-0050DA196853}");
+            m_ConnectionPointContainer.FindConnectionPoint(ref IID_Event, out pCP);
+            m_ConnectionPoint = pCP;
             m_aEventSinkHelpers = new ArrayList();
         }
 
@@ -362,10 +362,10 @@ namespace Interop.FenviMex
 
         private void Init()
         {
-            IConnectionPoint tmp = null;
-            Guid tmp2 = new Guid("{C79C53A6-ECE2-4313-AA3B-BCBECE3A6483}");
-            m_ConnectionPointContainer.FindConnectionPoint(ref tmp2, out tmp);
-            m_ConnectionPoint = tmp;
+            IConnectionPoint pCP = null;
+            Guid IID_Event = new Guid("{C79C53A6-ECE2-4313-AA3B-BCBECE3A6483}");
+            m_ConnectionPointContainer.FindConnectionPoint(ref IID_Event, out pCP);
+            m_ConnectionPoint = pCP;
             m_aEventSinkHelpers = new ArrayList();
         }
 

@@ -13,9 +13,9 @@ namespace Interop.FenviMex
         private void Init()
         {
             System.Runtime.InteropServices.ComTypes.IConnectionPoint pCP = null;
-            Guid tmpGuid;
-            tmpGuid = new Guid(new byte[] { 0x53, 0xc6, 0x63, 0xb1, 0x17, 0x14, 0xa1, 0x45, 0xb9, 0x93, 0xc5, 0xf6, 0x69, 0x11, 0x25, 0x85 });
-            m_ConnectionPointContainer.FindConnectionPoint(ref tmpGuid, out pCP);
+            Guid IID_Event;
+            IID_Event = new Guid(new byte[] { 0x53, 0xc6, 0x63, 0xb1, 0x17, 0x14, 0xa1, 0x45, 0xb9, 0x93, 0xc5, 0xf6, 0x69, 0x11, 0x25, 0x85 });
+            m_ConnectionPointContainer.FindConnectionPoint(ref IID_Event, out pCP);
             m_ConnectionPoint = (System.Runtime.InteropServices.ComTypes.IConnectionPoint)pCP;
             m_aEventSinkHelpers = new System.Collections.ArrayList();
         }
@@ -31,12 +31,12 @@ namespace Interop.FenviMex
                     {
                         Init();
                     }
-                    _IFPGetTemplateEvents_SinkHelper tmp = new _IFPGetTemplateEvents_SinkHelper();
+                    _IFPGetTemplateEvents_SinkHelper eventSink = new _IFPGetTemplateEvents_SinkHelper();
                     int cookie = 0;
-                    m_ConnectionPoint.Advise(tmp, out cookie);
-                    tmp.m_dwCookie = (int)cookie;
-                    tmp.m_DoneDelegate = value;
-                    m_aEventSinkHelpers.Add(tmp);
+                    m_ConnectionPoint.Advise(eventSink, out cookie);
+                    eventSink.m_dwCookie = (int)cookie;
+                    eventSink.m_DoneDelegate = value;
+                    m_aEventSinkHelpers.Add(eventSink);
                 }
                 finally
                 {
@@ -56,11 +56,11 @@ namespace Interop.FenviMex
                         {
                             do
                             {
-                                _IFPGetTemplateEvents_SinkHelper tmp = (_IFPGetTemplateEvents_SinkHelper)m_aEventSinkHelpers[index];
-                                if (tmp.m_DoneDelegate != null && tmp.m_DoneDelegate.Equals(value))
+                                _IFPGetTemplateEvents_SinkHelper eventSink = (_IFPGetTemplateEvents_SinkHelper)m_aEventSinkHelpers[index];
+                                if (eventSink.m_DoneDelegate != null && eventSink.m_DoneDelegate.Equals(value))
                                 {
                                     m_aEventSinkHelpers.RemoveAt(index);
-                                    m_ConnectionPoint.Unadvise(tmp.m_dwCookie);
+                                    m_ConnectionPoint.Unadvise(eventSink.m_dwCookie);
                                     if (cnt <= 1)
                                     {
                                         System.Runtime.InteropServices.Marshal.ReleaseComObject(m_ConnectionPoint);
@@ -92,12 +92,12 @@ namespace Interop.FenviMex
                     {
                         Init();
                     }
-                    _IFPGetTemplateEvents_SinkHelper tmp = new _IFPGetTemplateEvents_SinkHelper();
+                    _IFPGetTemplateEvents_SinkHelper eventSink = new _IFPGetTemplateEvents_SinkHelper();
                     int cookie = 0;
-                    m_ConnectionPoint.Advise(tmp, out cookie);
-                    tmp.m_dwCookie = (int)cookie;
-                    tmp.m_DevDisconnectedDelegate = value;
-                    m_aEventSinkHelpers.Add(tmp);
+                    m_ConnectionPoint.Advise(eventSink, out cookie);
+                    eventSink.m_dwCookie = (int)cookie;
+                    eventSink.m_DevDisconnectedDelegate = value;
+                    m_aEventSinkHelpers.Add(eventSink);
                 }
                 finally
                 {
@@ -117,11 +117,11 @@ namespace Interop.FenviMex
                         {
                             do
                             {
-                                _IFPGetTemplateEvents_SinkHelper tmp = (_IFPGetTemplateEvents_SinkHelper)m_aEventSinkHelpers[index];
-                                if (tmp.m_DevDisconnectedDelegate != null && tmp.m_DevDisconnectedDelegate.Equals(value))
+                                _IFPGetTemplateEvents_SinkHelper eventSink = (_IFPGetTemplateEvents_SinkHelper)m_aEventSinkHelpers[index];
+                                if (eventSink.m_DevDisconnectedDelegate != null && eventSink.m_DevDisconnectedDelegate.Equals(value))
                                 {
                                     m_aEventSinkHelpers.RemoveAt(index);
-                                    m_ConnectionPoint.Unadvise(tmp.m_dwCookie);
+                                    m_ConnectionPoint.Unadvise(eventSink.m_dwCookie);
                                     if (cnt <= 1)
                                     {
                                         System.Runtime.InteropServices.Marshal.ReleaseComObject(m_ConnectionPoint);
@@ -153,12 +153,12 @@ namespace Interop.FenviMex
                     {
                         Init();
                     }
-                    _IFPGetTemplateEvents_SinkHelper tmp = new _IFPGetTemplateEvents_SinkHelper();
+                    _IFPGetTemplateEvents_SinkHelper eventSink = new _IFPGetTemplateEvents_SinkHelper();
                     int cookie = 0;
-                    m_ConnectionPoint.Advise(tmp, out cookie);
-                    tmp.m_dwCookie = (int)cookie;
-                    tmp.m_DevConnectedDelegate = value;
-                    m_aEventSinkHelpers.Add(tmp);
+                    m_ConnectionPoint.Advise(eventSink, out cookie);
+                    eventSink.m_dwCookie = (int)cookie;
+                    eventSink.m_DevConnectedDelegate = value;
+                    m_aEventSinkHelpers.Add(eventSink);
                 }
                 finally
                 {
@@ -178,11 +178,11 @@ namespace Interop.FenviMex
                         {
                             do
                             {
-                                _IFPGetTemplateEvents_SinkHelper tmp = (_IFPGetTemplateEvents_SinkHelper)m_aEventSinkHelpers[index];
-                                if (tmp.m_DevConnectedDelegate != null && tmp.m_DevConnectedDelegate.Equals(value))
+                                _IFPGetTemplateEvents_SinkHelper eventSink = (_IFPGetTemplateEvents_SinkHelper)m_aEventSinkHelpers[index];
+                                if (eventSink.m_DevConnectedDelegate != null && eventSink.m_DevConnectedDelegate.Equals(value))
                                 {
                                     m_aEventSinkHelpers.RemoveAt(index);
-                                    m_ConnectionPoint.Unadvise(tmp.m_dwCookie);
+                                    m_ConnectionPoint.Unadvise(eventSink.m_dwCookie);
                                     if (cnt <= 1)
                                     {
                                         System.Runtime.InteropServices.Marshal.ReleaseComObject(m_ConnectionPoint);
@@ -214,12 +214,12 @@ namespace Interop.FenviMex
                     {
                         Init();
                     }
-                    _IFPGetTemplateEvents_SinkHelper tmp = new _IFPGetTemplateEvents_SinkHelper();
+                    _IFPGetTemplateEvents_SinkHelper eventSink = new _IFPGetTemplateEvents_SinkHelper();
                     int cookie = 0;
-                    m_ConnectionPoint.Advise(tmp, out cookie);
-                    tmp.m_dwCookie = (int)cookie;
-                    tmp.m_ErrorDelegate = value;
-                    m_aEventSinkHelpers.Add(tmp);
+                    m_ConnectionPoint.Advise(eventSink, out cookie);
+                    eventSink.m_dwCookie = (int)cookie;
+                    eventSink.m_ErrorDelegate = value;
+                    m_aEventSinkHelpers.Add(eventSink);
                 }
                 finally
                 {
@@ -239,11 +239,11 @@ namespace Interop.FenviMex
                         {
                             do
                             {
-                                _IFPGetTemplateEvents_SinkHelper tmp = (_IFPGetTemplateEvents_SinkHelper)m_aEventSinkHelpers[index];
-                                if (tmp.m_ErrorDelegate != null && tmp.m_ErrorDelegate.Equals(value))
+                                _IFPGetTemplateEvents_SinkHelper eventSink = (_IFPGetTemplateEvents_SinkHelper)m_aEventSinkHelpers[index];
+                                if (eventSink.m_ErrorDelegate != null && eventSink.m_ErrorDelegate.Equals(value))
                                 {
                                     m_aEventSinkHelpers.RemoveAt(index);
-                                    m_ConnectionPoint.Unadvise(tmp.m_dwCookie);
+                                    m_ConnectionPoint.Unadvise(eventSink.m_dwCookie);
                                     if (cnt <= 1)
                                     {
                                         System.Runtime.InteropServices.Marshal.ReleaseComObject(m_ConnectionPoint);
@@ -275,12 +275,12 @@ namespace Interop.FenviMex
                     {
                         Init();
                     }
-                    _IFPGetTemplateEvents_SinkHelper tmp = new _IFPGetTemplateEvents_SinkHelper();
+                    _IFPGetTemplateEvents_SinkHelper eventSink = new _IFPGetTemplateEvents_SinkHelper();
                     int cookie = 0;
-                    m_ConnectionPoint.Advise(tmp, out cookie);
-                    tmp.m_dwCookie = (int)cookie;
-                    tmp.m_SampleReadyDelegate = value;
-                    m_aEventSinkHelpers.Add(tmp);
+                    m_ConnectionPoint.Advise(eventSink, out cookie);
+                    eventSink.m_dwCookie = (int)cookie;
+                    eventSink.m_SampleReadyDelegate = value;
+                    m_aEventSinkHelpers.Add(eventSink);
                 }
                 finally
                 {
@@ -300,11 +300,11 @@ namespace Interop.FenviMex
                         {
                             do
                             {
-                                _IFPGetTemplateEvents_SinkHelper tmp = (_IFPGetTemplateEvents_SinkHelper)m_aEventSinkHelpers[index];
-                                if (tmp.m_SampleReadyDelegate != null && tmp.m_SampleReadyDelegate.Equals(value))
+                                _IFPGetTemplateEvents_SinkHelper eventSink = (_IFPGetTemplateEvents_SinkHelper)m_aEventSinkHelpers[index];
+                                if (eventSink.m_SampleReadyDelegate != null && eventSink.m_SampleReadyDelegate.Equals(value))
                                 {
                                     m_aEventSinkHelpers.RemoveAt(index);
-                                    m_ConnectionPoint.Unadvise(tmp.m_dwCookie);
+                                    m_ConnectionPoint.Unadvise(eventSink.m_dwCookie);
                                     if (cnt <= 1)
                                     {
                                         System.Runtime.InteropServices.Marshal.ReleaseComObject(m_ConnectionPoint);
@@ -336,12 +336,12 @@ namespace Interop.FenviMex
                     {
                         Init();
                     }
-                    _IFPGetTemplateEvents_SinkHelper tmp = new _IFPGetTemplateEvents_SinkHelper();
+                    _IFPGetTemplateEvents_SinkHelper eventSink = new _IFPGetTemplateEvents_SinkHelper();
                     int cookie = 0;
-                    m_ConnectionPoint.Advise(tmp, out cookie);
-                    tmp.m_dwCookie = (int)cookie;
-                    tmp.m_SampleQualityDelegate = value;
-                    m_aEventSinkHelpers.Add(tmp);
+                    m_ConnectionPoint.Advise(eventSink, out cookie);
+                    eventSink.m_dwCookie = (int)cookie;
+                    eventSink.m_SampleQualityDelegate = value;
+                    m_aEventSinkHelpers.Add(eventSink);
                 }
                 finally
                 {
@@ -361,11 +361,11 @@ namespace Interop.FenviMex
                         {
                             do
                             {
-                                _IFPGetTemplateEvents_SinkHelper tmp = (_IFPGetTemplateEvents_SinkHelper)m_aEventSinkHelpers[index];
-                                if (tmp.m_SampleQualityDelegate != null && tmp.m_SampleQualityDelegate.Equals(value))
+                                _IFPGetTemplateEvents_SinkHelper eventSink = (_IFPGetTemplateEvents_SinkHelper)m_aEventSinkHelpers[index];
+                                if (eventSink.m_SampleQualityDelegate != null && eventSink.m_SampleQualityDelegate.Equals(value))
                                 {
                                     m_aEventSinkHelpers.RemoveAt(index);
-                                    m_ConnectionPoint.Unadvise(tmp.m_dwCookie);
+                                    m_ConnectionPoint.Unadvise(eventSink.m_dwCookie);
                                     if (cnt <= 1)
                                     {
                                         System.Runtime.InteropServices.Marshal.ReleaseComObject(m_ConnectionPoint);
@@ -404,8 +404,8 @@ namespace Interop.FenviMex
                     {
                         do
                         {
-                            _IFPGetTemplateEvents_SinkHelper tmp = (_IFPGetTemplateEvents_SinkHelper)m_aEventSinkHelpers[index];
-                            m_ConnectionPoint.Unadvise(tmp.m_dwCookie);
+                            _IFPGetTemplateEvents_SinkHelper eventSink = (_IFPGetTemplateEvents_SinkHelper)m_aEventSinkHelpers[index];
+                            m_ConnectionPoint.Unadvise(eventSink.m_dwCookie);
                             index++;
                         } while (index < cnt);
                     }

@@ -61,10 +61,10 @@ namespace Interop.FenviMex
 
         private void Init()
         {
-            System.Runtime.InteropServices.ComTypes.IConnectionPoint tmp = null;
-            Guid tmpGuid = new Guid(new byte[] { 0x75, 0xd5, 0xc0, 0x4f, 0xd8, 0x21, 0xd4, 0x11, 0x87, 0xe0, 0x00, 0x50, 0xda, 0x19, 0x68, 0x53 });
-            m_ConnectionPointContainer.FindConnectionPoint(ref tmpGuid, out tmp);
-            m_ConnectionPoint = (System.Runtime.InteropServices.ComTypes.IConnectionPoint)tmp;
+            System.Runtime.InteropServices.ComTypes.IConnectionPoint pCP = null;
+            Guid IID_Event = new Guid(new byte[] { 0x75, 0xd5, 0xc0, 0x4f, 0xd8, 0x21, 0xd4, 0x11, 0x87, 0xe0, 0x00, 0x50, 0xda, 0x19, 0x68, 0x53 });
+            m_ConnectionPointContainer.FindConnectionPoint(ref IID_Event, out pCP);
+            m_ConnectionPoint = (System.Runtime.InteropServices.ComTypes.IConnectionPoint)pCP;
             m_aEventSinkHelpers = new System.Collections.ArrayList();
         }
 

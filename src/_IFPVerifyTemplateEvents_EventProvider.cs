@@ -14,10 +14,10 @@ namespace Interop.FenviMex
 
         private void Init()
         {
-            System.Runtime.InteropServices.ComTypes.IConnectionPoint tmp = null;
-            Guid tmpGuid = new Guid(new byte[] { 0x9f, 0x0e, 0x72, 0xad, 0x15, 0x0d, 0x92, 0x4e, 0xbb, 0xfe, 0x9f, 0x54, 0x6e, 0x59, 0x48, 0xb4 });
-            m_ConnectionPointContainer.FindConnectionPoint(ref tmpGuid, out tmp);
-            m_ConnectionPoint = (System.Runtime.InteropServices.ComTypes.IConnectionPoint)tmp;
+            System.Runtime.InteropServices.ComTypes.IConnectionPoint pCP = null;
+            Guid IID_Event = new Guid(new byte[] { 0x9f, 0x0e, 0x72, 0xad, 0x15, 0x0d, 0x92, 0x4e, 0xbb, 0xfe, 0x9f, 0x54, 0x6e, 0x59, 0x48, 0xb4 });
+            m_ConnectionPointContainer.FindConnectionPoint(ref IID_Event, out pCP);
+            m_ConnectionPoint = (System.Runtime.InteropServices.ComTypes.IConnectionPoint)pCP;
             m_aEventSinkHelpers = new System.Collections.ArrayList();
         }
 
