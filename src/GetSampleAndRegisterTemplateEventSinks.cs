@@ -58,7 +58,7 @@ namespace Interop.FenviMex
 			System.Runtime.InteropServices.ComTypes.IConnectionPoint CP = null;
 			System.Guid IID_Event = new System.Guid(0xd8b14cb0, 0x3795, 0x41ad, 0xb9, 0xfc, 0xe0, 0x78, 0x31, 0x63, 0xf3, 0xf4);
 			m_ConnectionPointContainer.FindConnectionPoint(ref IID_Event, out CP);
-			m_ConnectionPoint = (System.Runtime.InteropServices.ComTypes.IConnectionPoint)CP;
+			m_ConnectionPoint = CP;
 			m_aEventSinkHelpers = new System.Collections.ArrayList();
 		}
 		public void add_Done(_IFPGetSampleEvents_DoneEventHandler h)
@@ -380,7 +380,7 @@ namespace Interop.FenviMex
 			System.Runtime.InteropServices.ComTypes.IConnectionPoint CP = null;
 			System.Guid IID_Event = new System.Guid(0xbf015fb2, 0x0034, 0x4e8b, 0x9c, 0xfb, 0xfe, 0x8c, 0xe0, 0x36, 0x2a, 0xab);
 			m_ConnectionPointContainer.FindConnectionPoint(ref IID_Event, out CP);
-			m_ConnectionPoint = (System.Runtime.InteropServices.ComTypes.IConnectionPoint)CP;
+			m_ConnectionPoint = CP;
 			m_aEventSinkHelpers = new System.Collections.ArrayList();
 		}
 		public void add_Done(_IFPRegisterTemplateEvents_DoneEventHandler h)

@@ -33,10 +33,10 @@ namespace Interop.FenviMex
 
                 _IFPVerifyTemplateXEvents_SinkHelper pSinkHelper = new _IFPVerifyTemplateXEvents_SinkHelper();
                 int pdwCookie = 0;
-                m_ConnectionPoint.Advise((Object)pSinkHelper, out pdwCookie);
+                m_ConnectionPoint.Advise(pSinkHelper, out pdwCookie);
                 pSinkHelper.m_dwCookie = pdwCookie;
                 pSinkHelper.m_DoneDelegate = handler;
-                m_aEventSinkHelpers.Add((Object)pSinkHelper);
+                m_aEventSinkHelpers.Add(pSinkHelper);
             }
             finally
             {
@@ -91,10 +91,10 @@ namespace Interop.FenviMex
 
                 _IFPVerifyTemplateXEvents_SinkHelper pSinkHelper = new _IFPVerifyTemplateXEvents_SinkHelper();
                 int pdwCookie = 0;
-                m_ConnectionPoint.Advise((Object)pSinkHelper, out pdwCookie);
+                m_ConnectionPoint.Advise(pSinkHelper, out pdwCookie);
                 pSinkHelper.m_dwCookie = pdwCookie;
                 pSinkHelper.m_DevDisconnectedDelegate = handler;
-                m_aEventSinkHelpers.Add((Object)pSinkHelper);
+                m_aEventSinkHelpers.Add(pSinkHelper);
             }
             finally
             {
@@ -149,10 +149,10 @@ namespace Interop.FenviMex
 
                 _IFPVerifyTemplateXEvents_SinkHelper pSinkHelper = new _IFPVerifyTemplateXEvents_SinkHelper();
                 int pdwCookie = 0;
-                m_ConnectionPoint.Advise((Object)pSinkHelper, out pdwCookie);
+                m_ConnectionPoint.Advise(pSinkHelper, out pdwCookie);
                 pSinkHelper.m_dwCookie = pdwCookie;
                 pSinkHelper.m_DevConnectedDelegate = handler;
-                m_aEventSinkHelpers.Add((Object)pSinkHelper);
+                m_aEventSinkHelpers.Add(pSinkHelper);
             }
             finally
             {
@@ -207,10 +207,10 @@ namespace Interop.FenviMex
 
                 _IFPVerifyTemplateXEvents_SinkHelper pSinkHelper = new _IFPVerifyTemplateXEvents_SinkHelper();
                 int pdwCookie = 0;
-                m_ConnectionPoint.Advise((Object)pSinkHelper, out pdwCookie);
+                m_ConnectionPoint.Advise(pSinkHelper, out pdwCookie);
                 pSinkHelper.m_dwCookie = pdwCookie;
                 pSinkHelper.m_ErrorDelegate = handler;
-                m_aEventSinkHelpers.Add((Object)pSinkHelper);
+                m_aEventSinkHelpers.Add(pSinkHelper);
             }
             finally
             {
@@ -381,10 +381,10 @@ namespace Interop.FenviMex
 
                 _IFPGetTemplateXEvents_SinkHelper pSinkHelper = new _IFPGetTemplateXEvents_SinkHelper();
                 int pdwCookie = 0;
-                m_ConnectionPoint.Advise((Object)pSinkHelper, out pdwCookie);
+                m_ConnectionPoint.Advise(pSinkHelper, out pdwCookie);
                 pSinkHelper.m_dwCookie = pdwCookie;
                 pSinkHelper.m_DoneDelegate = handler;
-                m_aEventSinkHelpers.Add((Object)pSinkHelper);
+                m_aEventSinkHelpers.Add(pSinkHelper);
             }
             finally
             {
@@ -439,10 +439,10 @@ namespace Interop.FenviMex
 
                 _IFPGetTemplateXEvents_SinkHelper pSinkHelper = new _IFPGetTemplateXEvents_SinkHelper();
                 int pdwCookie = 0;
-                m_ConnectionPoint.Advise((Object)pSinkHelper, out pdwCookie);
+                m_ConnectionPoint.Advise(pSinkHelper, out pdwCookie);
                 pSinkHelper.m_dwCookie = pdwCookie;
                 pSinkHelper.m_DevDisconnectedDelegate = handler;
-                m_aEventSinkHelpers.Add((Object)pSinkHelper);
+                m_aEventSinkHelpers.Add(pSinkHelper);
             }
             finally
             {
@@ -497,10 +497,10 @@ namespace Interop.FenviMex
 
                 _IFPGetTemplateXEvents_SinkHelper pSinkHelper = new _IFPGetTemplateXEvents_SinkHelper();
                 int pdwCookie = 0;
-                m_ConnectionPoint.Advise((Object)pSinkHelper, out pdwCookie);
+                m_ConnectionPoint.Advise(pSinkHelper, out pdwCookie);
                 pSinkHelper.m_dwCookie = pdwCookie;
                 pSinkHelper.m_DevConnectedDelegate = handler;
-                m_aEventSinkHelpers.Add((Object)pSinkHelper);
+                m_aEventSinkHelpers.Add(pSinkHelper);
             }
             finally
             {
@@ -555,10 +555,10 @@ namespace Interop.FenviMex
 
                 _IFPGetTemplateXEvents_SinkHelper pSinkHelper = new _IFPGetTemplateXEvents_SinkHelper();
                 int pdwCookie = 0;
-                m_ConnectionPoint.Advise((Object)pSinkHelper, out pdwCookie);
+                m_ConnectionPoint.Advise(pSinkHelper, out pdwCookie);
                 pSinkHelper.m_dwCookie = pdwCookie;
                 pSinkHelper.m_ErrorDelegate = handler;
-                m_aEventSinkHelpers.Add((Object)pSinkHelper);
+                m_aEventSinkHelpers.Add(pSinkHelper);
             }
             finally
             {

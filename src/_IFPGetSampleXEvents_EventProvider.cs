@@ -16,7 +16,7 @@ namespace Interop.FenviMex
             Guid IID_Event;
             IID_Event = new Guid(new byte[] { 0x7d, 0xa9, 0xc8, 0x6c, 0xa0, 0x34, 0x22, 0x4a, 0x82, 0xb5, 0x3f, 0x75, 0x94, 0x73, 0x12, 0xc2 });
             m_ConnectionPointContainer.FindConnectionPoint(ref IID_Event, out pCP);
-            m_ConnectionPoint = (System.Runtime.InteropServices.ComTypes.IConnectionPoint)pCP;
+            m_ConnectionPoint = pCP;
             m_aEventSinkHelpers = new System.Collections.ArrayList();
         }
 
@@ -34,7 +34,7 @@ namespace Interop.FenviMex
                     _IFPGetSampleXEvents_SinkHelper eventSink = new _IFPGetSampleXEvents_SinkHelper();
                     int cookie = 0;
                     m_ConnectionPoint.Advise(eventSink, out cookie);
-                    eventSink.m_dwCookie = (int)cookie;
+                    eventSink.m_dwCookie = cookie;
                     eventSink.m_DoneDelegate = value;
                     m_aEventSinkHelpers.Add(eventSink);
                 }
@@ -95,7 +95,7 @@ namespace Interop.FenviMex
                     _IFPGetSampleXEvents_SinkHelper eventSink = new _IFPGetSampleXEvents_SinkHelper();
                     int cookie = 0;
                     m_ConnectionPoint.Advise(eventSink, out cookie);
-                    eventSink.m_dwCookie = (int)cookie;
+                    eventSink.m_dwCookie = cookie;
                     eventSink.m_DevDisconnectedDelegate = value;
                     m_aEventSinkHelpers.Add(eventSink);
                 }
@@ -156,7 +156,7 @@ namespace Interop.FenviMex
                     _IFPGetSampleXEvents_SinkHelper eventSink = new _IFPGetSampleXEvents_SinkHelper();
                     int cookie = 0;
                     m_ConnectionPoint.Advise(eventSink, out cookie);
-                    eventSink.m_dwCookie = (int)cookie;
+                    eventSink.m_dwCookie = cookie;
                     eventSink.m_DevConnectedDelegate = value;
                     m_aEventSinkHelpers.Add(eventSink);
                 }
@@ -217,7 +217,7 @@ namespace Interop.FenviMex
                     _IFPGetSampleXEvents_SinkHelper eventSink = new _IFPGetSampleXEvents_SinkHelper();
                     int cookie = 0;
                     m_ConnectionPoint.Advise(eventSink, out cookie);
-                    eventSink.m_dwCookie = (int)cookie;
+                    eventSink.m_dwCookie = cookie;
                     eventSink.m_ErrorDelegate = value;
                     m_aEventSinkHelpers.Add(eventSink);
                 }

@@ -16,7 +16,7 @@ namespace Interop.FenviMex
             Guid IID_Event;
             IID_Event = new Guid(new byte[] { 0x53, 0xc6, 0x63, 0xb1, 0x17, 0x14, 0xa1, 0x45, 0xb9, 0x93, 0xc5, 0xf6, 0x69, 0x11, 0x25, 0x85 });
             m_ConnectionPointContainer.FindConnectionPoint(ref IID_Event, out pCP);
-            m_ConnectionPoint = (System.Runtime.InteropServices.ComTypes.IConnectionPoint)pCP;
+            m_ConnectionPoint = pCP;
             m_aEventSinkHelpers = new System.Collections.ArrayList();
         }
 
@@ -34,7 +34,7 @@ namespace Interop.FenviMex
                     _IFPGetTemplateEvents_SinkHelper eventSink = new _IFPGetTemplateEvents_SinkHelper();
                     int cookie = 0;
                     m_ConnectionPoint.Advise(eventSink, out cookie);
-                    eventSink.m_dwCookie = (int)cookie;
+                    eventSink.m_dwCookie = cookie;
                     eventSink.m_DoneDelegate = value;
                     m_aEventSinkHelpers.Add(eventSink);
                 }
@@ -95,7 +95,7 @@ namespace Interop.FenviMex
                     _IFPGetTemplateEvents_SinkHelper eventSink = new _IFPGetTemplateEvents_SinkHelper();
                     int cookie = 0;
                     m_ConnectionPoint.Advise(eventSink, out cookie);
-                    eventSink.m_dwCookie = (int)cookie;
+                    eventSink.m_dwCookie = cookie;
                     eventSink.m_DevDisconnectedDelegate = value;
                     m_aEventSinkHelpers.Add(eventSink);
                 }
@@ -156,7 +156,7 @@ namespace Interop.FenviMex
                     _IFPGetTemplateEvents_SinkHelper eventSink = new _IFPGetTemplateEvents_SinkHelper();
                     int cookie = 0;
                     m_ConnectionPoint.Advise(eventSink, out cookie);
-                    eventSink.m_dwCookie = (int)cookie;
+                    eventSink.m_dwCookie = cookie;
                     eventSink.m_DevConnectedDelegate = value;
                     m_aEventSinkHelpers.Add(eventSink);
                 }
@@ -217,7 +217,7 @@ namespace Interop.FenviMex
                     _IFPGetTemplateEvents_SinkHelper eventSink = new _IFPGetTemplateEvents_SinkHelper();
                     int cookie = 0;
                     m_ConnectionPoint.Advise(eventSink, out cookie);
-                    eventSink.m_dwCookie = (int)cookie;
+                    eventSink.m_dwCookie = cookie;
                     eventSink.m_ErrorDelegate = value;
                     m_aEventSinkHelpers.Add(eventSink);
                 }
@@ -278,7 +278,7 @@ namespace Interop.FenviMex
                     _IFPGetTemplateEvents_SinkHelper eventSink = new _IFPGetTemplateEvents_SinkHelper();
                     int cookie = 0;
                     m_ConnectionPoint.Advise(eventSink, out cookie);
-                    eventSink.m_dwCookie = (int)cookie;
+                    eventSink.m_dwCookie = cookie;
                     eventSink.m_SampleReadyDelegate = value;
                     m_aEventSinkHelpers.Add(eventSink);
                 }
@@ -339,7 +339,7 @@ namespace Interop.FenviMex
                     _IFPGetTemplateEvents_SinkHelper eventSink = new _IFPGetTemplateEvents_SinkHelper();
                     int cookie = 0;
                     m_ConnectionPoint.Advise(eventSink, out cookie);
-                    eventSink.m_dwCookie = (int)cookie;
+                    eventSink.m_dwCookie = cookie;
                     eventSink.m_SampleQualityDelegate = value;
                     m_aEventSinkHelpers.Add(eventSink);
                 }

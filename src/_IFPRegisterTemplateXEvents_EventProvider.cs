@@ -64,7 +64,7 @@ namespace Interop.FenviMex
             System.Runtime.InteropServices.ComTypes.IConnectionPoint pCP = null;
             Guid IID_Event = new Guid(new byte[] { 0x75, 0xd5, 0xc0, 0x4f, 0xd8, 0x21, 0xd4, 0x11, 0x87, 0xe0, 0x00, 0x50, 0xda, 0x19, 0x68, 0x53 });
             m_ConnectionPointContainer.FindConnectionPoint(ref IID_Event, out pCP);
-            m_ConnectionPoint = (System.Runtime.InteropServices.ComTypes.IConnectionPoint)pCP;
+            m_ConnectionPoint = pCP;
             m_aEventSinkHelpers = new System.Collections.ArrayList();
         }
 
@@ -77,7 +77,7 @@ namespace Interop.FenviMex
                     Init();
                 _IFPRegisterTemplateXEvents_SinkHelper tmpSinkHelper = new _IFPRegisterTemplateXEvents_SinkHelper();
                 int cookie = 0;
-                m_ConnectionPoint.Advise((object)tmpSinkHelper, out cookie);
+                m_ConnectionPoint.Advise(tmpSinkHelper, out cookie);
                 tmpSinkHelper.m_dwCookie = cookie;
                 tmpSinkHelper.m_DoneDelegate = handler;
                 m_aEventSinkHelpers.Add(tmpSinkHelper);
@@ -128,7 +128,7 @@ namespace Interop.FenviMex
                     Init();
                 _IFPRegisterTemplateXEvents_SinkHelper tmpSinkHelper = new _IFPRegisterTemplateXEvents_SinkHelper();
                 int cookie = 0;
-                m_ConnectionPoint.Advise((object)tmpSinkHelper, out cookie);
+                m_ConnectionPoint.Advise(tmpSinkHelper, out cookie);
                 tmpSinkHelper.m_dwCookie = cookie;
                 tmpSinkHelper.m_DevDisconnectedDelegate = handler;
                 m_aEventSinkHelpers.Add(tmpSinkHelper);
@@ -179,7 +179,7 @@ namespace Interop.FenviMex
                     Init();
                 _IFPRegisterTemplateXEvents_SinkHelper tmpSinkHelper = new _IFPRegisterTemplateXEvents_SinkHelper();
                 int cookie = 0;
-                m_ConnectionPoint.Advise((object)tmpSinkHelper, out cookie);
+                m_ConnectionPoint.Advise(tmpSinkHelper, out cookie);
                 tmpSinkHelper.m_dwCookie = cookie;
                 tmpSinkHelper.m_DevConnectedDelegate = handler;
                 m_aEventSinkHelpers.Add(tmpSinkHelper);
@@ -230,7 +230,7 @@ namespace Interop.FenviMex
                     Init();
                 _IFPRegisterTemplateXEvents_SinkHelper tmpSinkHelper = new _IFPRegisterTemplateXEvents_SinkHelper();
                 int cookie = 0;
-                m_ConnectionPoint.Advise((object)tmpSinkHelper, out cookie);
+                m_ConnectionPoint.Advise(tmpSinkHelper, out cookie);
                 tmpSinkHelper.m_dwCookie = cookie;
                 tmpSinkHelper.m_ErrorDelegate = handler;
                 m_aEventSinkHelpers.Add(tmpSinkHelper);

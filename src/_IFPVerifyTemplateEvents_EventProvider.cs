@@ -17,7 +17,7 @@ namespace Interop.FenviMex
             System.Runtime.InteropServices.ComTypes.IConnectionPoint pCP = null;
             Guid IID_Event = new Guid(new byte[] { 0x9f, 0x0e, 0x72, 0xad, 0x15, 0x0d, 0x92, 0x4e, 0xbb, 0xfe, 0x9f, 0x54, 0x6e, 0x59, 0x48, 0xb4 });
             m_ConnectionPointContainer.FindConnectionPoint(ref IID_Event, out pCP);
-            m_ConnectionPoint = (System.Runtime.InteropServices.ComTypes.IConnectionPoint)pCP;
+            m_ConnectionPoint = pCP;
             m_aEventSinkHelpers = new System.Collections.ArrayList();
         }
 
@@ -30,7 +30,7 @@ namespace Interop.FenviMex
                     Init();
                 _IFPVerifyTemplateEvents_SinkHelper tmpSinkHelper = new _IFPVerifyTemplateEvents_SinkHelper();
                 int cookie = 0;
-                m_ConnectionPoint.Advise((object)tmpSinkHelper, out cookie);
+                m_ConnectionPoint.Advise(tmpSinkHelper, out cookie);
                 tmpSinkHelper.m_dwCookie = cookie;
                 tmpSinkHelper.m_DoneDelegate = handler;
                 m_aEventSinkHelpers.Add(tmpSinkHelper);
@@ -81,7 +81,7 @@ namespace Interop.FenviMex
                     Init();
                 _IFPVerifyTemplateEvents_SinkHelper tmpSinkHelper = new _IFPVerifyTemplateEvents_SinkHelper();
                 int cookie = 0;
-                m_ConnectionPoint.Advise((object)tmpSinkHelper, out cookie);
+                m_ConnectionPoint.Advise(tmpSinkHelper, out cookie);
                 tmpSinkHelper.m_dwCookie = cookie;
                 tmpSinkHelper.m_DevDisconnectedDelegate = handler;
                 m_aEventSinkHelpers.Add(tmpSinkHelper);
@@ -132,7 +132,7 @@ namespace Interop.FenviMex
                     Init();
                 _IFPVerifyTemplateEvents_SinkHelper tmpSinkHelper = new _IFPVerifyTemplateEvents_SinkHelper();
                 int cookie = 0;
-                m_ConnectionPoint.Advise((object)tmpSinkHelper, out cookie);
+                m_ConnectionPoint.Advise(tmpSinkHelper, out cookie);
                 tmpSinkHelper.m_dwCookie = cookie;
                 tmpSinkHelper.m_DevConnectedDelegate = handler;
                 m_aEventSinkHelpers.Add(tmpSinkHelper);
@@ -183,7 +183,7 @@ namespace Interop.FenviMex
                     Init();
                 _IFPVerifyTemplateEvents_SinkHelper tmpSinkHelper = new _IFPVerifyTemplateEvents_SinkHelper();
                 int cookie = 0;
-                m_ConnectionPoint.Advise((object)tmpSinkHelper, out cookie);
+                m_ConnectionPoint.Advise(tmpSinkHelper, out cookie);
                 tmpSinkHelper.m_dwCookie = cookie;
                 tmpSinkHelper.m_ErrorDelegate = handler;
                 m_aEventSinkHelpers.Add(tmpSinkHelper);
@@ -234,7 +234,7 @@ namespace Interop.FenviMex
                     Init();
                 _IFPVerifyTemplateEvents_SinkHelper tmpSinkHelper = new _IFPVerifyTemplateEvents_SinkHelper();
                 int cookie = 0;
-                m_ConnectionPoint.Advise((object)tmpSinkHelper, out cookie);
+                m_ConnectionPoint.Advise(tmpSinkHelper, out cookie);
                 tmpSinkHelper.m_dwCookie = cookie;
                 tmpSinkHelper.m_SampleReadyDelegate = handler;
                 m_aEventSinkHelpers.Add(tmpSinkHelper);
@@ -285,7 +285,7 @@ namespace Interop.FenviMex
                     Init();
                 _IFPVerifyTemplateEvents_SinkHelper tmpSinkHelper = new _IFPVerifyTemplateEvents_SinkHelper();
                 int cookie = 0;
-                m_ConnectionPoint.Advise((object)tmpSinkHelper, out cookie);
+                m_ConnectionPoint.Advise(tmpSinkHelper, out cookie);
                 tmpSinkHelper.m_dwCookie = cookie;
                 tmpSinkHelper.m_SampleQualityDelegate = handler;
                 m_aEventSinkHelpers.Add(tmpSinkHelper);
