@@ -93,7 +93,7 @@ namespace Interop.FenviMex
 					for (int index = 0; index < cnt; index++)
 					{
 						_IFPGetSampleEvents_SinkHelper eventSink = (_IFPGetSampleEvents_SinkHelper)m_aEventSinkHelpers[index];
-						if ((eventSink.m_DoneDelegate != null) && ((eventSink.m_DoneDelegate.Equals(h)) == true))
+						if ((eventSink.m_DoneDelegate != null) && eventSink.m_DoneDelegate.Equals(h))
 						{
 							m_aEventSinkHelpers.RemoveAt(index);
 							m_ConnectionPoint.Unadvise(eventSink.m_dwCookie);
@@ -145,7 +145,7 @@ namespace Interop.FenviMex
 					for (int index = 0; index < cnt; index++)
 					{
 						_IFPGetSampleEvents_SinkHelper eventSink = (_IFPGetSampleEvents_SinkHelper)m_aEventSinkHelpers[index];
-						if ((eventSink.m_DevDisconnectedDelegate != null) && ((eventSink.m_DevDisconnectedDelegate.Equals(h)) == true))
+						if ((eventSink.m_DevDisconnectedDelegate != null) && eventSink.m_DevDisconnectedDelegate.Equals(h))
 						{
 							m_aEventSinkHelpers.RemoveAt(index);
 							m_ConnectionPoint.Unadvise(eventSink.m_dwCookie);
@@ -197,7 +197,7 @@ namespace Interop.FenviMex
 					for (int index = 0; index < cnt; index++)
 					{
 						_IFPGetSampleEvents_SinkHelper eventSink = (_IFPGetSampleEvents_SinkHelper)m_aEventSinkHelpers[index];
-						if ((eventSink.m_DevConnectedDelegate != null) && ((eventSink.m_DevConnectedDelegate.Equals(h)) == true))
+						if ((eventSink.m_DevConnectedDelegate != null) && eventSink.m_DevConnectedDelegate.Equals(h))
 						{
 							m_aEventSinkHelpers.RemoveAt(index);
 							m_ConnectionPoint.Unadvise(eventSink.m_dwCookie);
@@ -249,7 +249,7 @@ namespace Interop.FenviMex
 					for (int index = 0; index < cnt; index++)
 					{
 						_IFPGetSampleEvents_SinkHelper eventSink = (_IFPGetSampleEvents_SinkHelper)m_aEventSinkHelpers[index];
-						if ((eventSink.m_ErrorDelegate != null) && ((eventSink.m_ErrorDelegate.Equals(h)) == true))
+						if ((eventSink.m_ErrorDelegate != null) && eventSink.m_ErrorDelegate.Equals(h))
 						{
 							m_aEventSinkHelpers.RemoveAt(index);
 							m_ConnectionPoint.Unadvise(eventSink.m_dwCookie);
@@ -415,7 +415,7 @@ namespace Interop.FenviMex
 					for (int index = 0; index < cnt; index++)
 					{
 						_IFPRegisterTemplateEvents_SinkHelper eventSink = (_IFPRegisterTemplateEvents_SinkHelper)m_aEventSinkHelpers[index];
-						if ((eventSink.m_DoneDelegate != null) && ((eventSink.m_DoneDelegate.Equals(h)) == true))
+						if ((eventSink.m_DoneDelegate != null) && eventSink.m_DoneDelegate.Equals(h))
 						{
 							m_aEventSinkHelpers.RemoveAt(index);
 							m_ConnectionPoint.Unadvise(eventSink.m_dwCookie);
@@ -467,7 +467,7 @@ namespace Interop.FenviMex
 					for (int index = 0; index < cnt; index++)
 					{
 						_IFPRegisterTemplateEvents_SinkHelper eventSink = (_IFPRegisterTemplateEvents_SinkHelper)m_aEventSinkHelpers[index];
-						if ((eventSink.m_DevDisconnectedDelegate != null) && ((eventSink.m_DevDisconnectedDelegate.Equals(h)) == true))
+						if ((eventSink.m_DevDisconnectedDelegate != null) && eventSink.m_DevDisconnectedDelegate.Equals(h))
 						{
 							m_aEventSinkHelpers.RemoveAt(index);
 							m_ConnectionPoint.Unadvise(eventSink.m_dwCookie);
@@ -519,7 +519,7 @@ namespace Interop.FenviMex
 					for (int index = 0; index < cnt; index++)
 					{
 						_IFPRegisterTemplateEvents_SinkHelper eventSink = (_IFPRegisterTemplateEvents_SinkHelper)m_aEventSinkHelpers[index];
-						if ((eventSink.m_DevConnectedDelegate != null) && ((eventSink.m_DevConnectedDelegate.Equals(h)) == true))
+						if ((eventSink.m_DevConnectedDelegate != null) && eventSink.m_DevConnectedDelegate.Equals(h))
 						{
 							m_aEventSinkHelpers.RemoveAt(index);
 							m_ConnectionPoint.Unadvise(eventSink.m_dwCookie);
@@ -571,7 +571,7 @@ namespace Interop.FenviMex
 					for (int index = 0; index < cnt; index++)
 					{
 						_IFPRegisterTemplateEvents_SinkHelper eventSink = (_IFPRegisterTemplateEvents_SinkHelper)m_aEventSinkHelpers[index];
-						if ((eventSink.m_ErrorDelegate != null) && ((eventSink.m_ErrorDelegate.Equals(h)) == true))
+						if ((eventSink.m_ErrorDelegate != null) && eventSink.m_ErrorDelegate.Equals(h))
 						{
 							m_aEventSinkHelpers.RemoveAt(index);
 							m_ConnectionPoint.Unadvise(eventSink.m_dwCookie);
@@ -623,7 +623,7 @@ namespace Interop.FenviMex
 					for (int index = 0; index < cnt; index++)
 					{
 						_IFPRegisterTemplateEvents_SinkHelper eventSink = (_IFPRegisterTemplateEvents_SinkHelper)m_aEventSinkHelpers[index];
-						if ((eventSink.m_SampleReadyDelegate != null) && ((eventSink.m_SampleReadyDelegate.Equals(h)) == true))
+						if ((eventSink.m_SampleReadyDelegate != null) && eventSink.m_SampleReadyDelegate.Equals(h))
 						{
 							m_aEventSinkHelpers.RemoveAt(index);
 							m_ConnectionPoint.Unadvise(eventSink.m_dwCookie);
@@ -675,7 +675,7 @@ namespace Interop.FenviMex
 					for (int index = 0; index < cnt; index++)
 					{
 						_IFPRegisterTemplateEvents_SinkHelper eventSink = (_IFPRegisterTemplateEvents_SinkHelper)m_aEventSinkHelpers[index];
-						if ((eventSink.m_SampleQualityDelegate != null) && ((eventSink.m_SampleQualityDelegate.Equals(h)) == true))
+						if ((eventSink.m_SampleQualityDelegate != null) && eventSink.m_SampleQualityDelegate.Equals(h))
 						{
 							m_aEventSinkHelpers.RemoveAt(index);
 							m_ConnectionPoint.Unadvise(eventSink.m_dwCookie);
