@@ -4,7 +4,7 @@ namespace Interop.FenviMex
     using System.Runtime.CompilerServices;
     using System.Runtime.InteropServices;
 
-    [Guid("D8B14CB0-3795-41AD-B9FC-E0783163F3F4"), ComImport, TypeLibType((short) 0x1000), InterfaceType((short) 2)]
+    [Guid("D8B14CB0-3795-41AD-B9FC-E0783163F3F4"), ComImport, TypeLibType(TypeLibTypeFlags.FDispatchable), InterfaceType(ComInterfaceType.InterfaceIsIDispatch)]
     public interface _IFPGetSampleEvents
     {
         [MethodImpl(MethodImplOptions.InternalCall), DispId(1)]
@@ -26,7 +26,7 @@ namespace Interop.FenviMex
         event _IFPGetSampleEvents_ErrorEventHandler Error;
     }
 
-    [Guid("6CC8A97D-34A0-4A22-82B5-3F75947312C2"), ComImport, InterfaceType((short) 2), TypeLibType((short) 0x1000)]
+    [Guid("6CC8A97D-34A0-4A22-82B5-3F75947312C2"), ComImport, InterfaceType(ComInterfaceType.InterfaceIsIDispatch), TypeLibType(TypeLibTypeFlags.FDispatchable)]
     public interface _IFPGetSampleXEvents
     {
         [DispId(1), MethodImpl(MethodImplOptions.InternalCall)]
@@ -48,7 +48,7 @@ namespace Interop.FenviMex
         event _IFPGetSampleXEvents_ErrorEventHandler Error;
     }
 
-    [Guid("B163C653-1417-45A1-B993-C5F669112585"), ComImport, TypeLibType((short) 0x1000), InterfaceType((short) 2)]
+    [Guid("B163C653-1417-45A1-B993-C5F669112585"), ComImport, TypeLibType(TypeLibTypeFlags.FDispatchable), InterfaceType(ComInterfaceType.InterfaceIsIDispatch)]
     public interface _IFPGetTemplateEvents
     {
         [DispId(1), MethodImpl(MethodImplOptions.InternalCall)]
@@ -76,7 +76,7 @@ namespace Interop.FenviMex
         event _IFPGetTemplateEvents_SampleQualityEventHandler SampleQuality;
     }
 
-    [TypeLibType((short) 0x1000), Guid("C79C53A6-ECE2-4313-AA3B-BCBECE3A6483"), ComImport, InterfaceType((short) 2)]
+    [TypeLibType(TypeLibTypeFlags.FDispatchable), Guid("C79C53A6-ECE2-4313-AA3B-BCBECE3A6483"), ComImport, InterfaceType(ComInterfaceType.InterfaceIsIDispatch)]
     public interface _IFPGetTemplateXEvents
     {
         [DispId(1), MethodImpl(MethodImplOptions.InternalCall)]
@@ -98,7 +98,7 @@ namespace Interop.FenviMex
         event _IFPGetTemplateXEvents_ErrorEventHandler Error;
     }
 
-    [Guid("BF015FB2-0034-4E8B-9CFB-FE8CE0362AAB"), InterfaceType((short) 2), ComImport, TypeLibType((short) 0x1000)]
+    [Guid("BF015FB2-0034-4E8B-9CFB-FE8CE0362AAB"), InterfaceType(ComInterfaceType.InterfaceIsIDispatch), ComImport, TypeLibType(TypeLibTypeFlags.FDispatchable)]
     public interface _IFPRegisterTemplateEvents
     {
         [DispId(1), MethodImpl(MethodImplOptions.InternalCall)]
@@ -126,7 +126,7 @@ namespace Interop.FenviMex
         event _IFPRegisterTemplateEvents_SampleQualityEventHandler SampleQuality;
     }
 
-    [ComImport, Guid("4FC0D575-21D8-11D4-87E0-0050DA196853"), TypeLibType((short) 0x1000), InterfaceType((short) 2)]
+    [ComImport, Guid("4FC0D575-21D8-11D4-87E0-0050DA196853"), TypeLibType(TypeLibTypeFlags.FDispatchable), InterfaceType(ComInterfaceType.InterfaceIsIDispatch)]
     public interface _IFPRegisterTemplateXEvents
     {
         [MethodImpl(MethodImplOptions.InternalCall), DispId(1)]
@@ -148,7 +148,7 @@ namespace Interop.FenviMex
         event _IFPRegisterTemplateXEvents_ErrorEventHandler Error;
     }
 
-    [ComImport, TypeLibType((short) 0x1000), Guid("7B868EA0-1BA8-11D4-87DF-0050DA196853")]
+    [ComImport, TypeLibType(TypeLibTypeFlags.FDispatchable), Guid("7B868EA0-1BA8-11D4-87DF-0050DA196853")]
     public interface IFPOperBaseX
     {
         [MethodImpl(MethodImplOptions.InternalCall)]
@@ -165,7 +165,7 @@ namespace Interop.FenviMex
         AIErrors SelectDevice([In, MarshalAs(UnmanagedType.BStr)] string serNum);
     }
 
-    [ComImport, TypeLibType((short) 0x1040), Guid("86B6E658-10FE-4538-9FC9-59DD43305043")]
+    [ComImport, TypeLibType(TypeLibTypeFlags.FDual | TypeLibTypeFlags.FDispatchable), Guid("86B6E658-10FE-4538-9FC9-59DD43305043")]
     public interface IFPRegisterTemplate : IFPRegisterTemplateX
     {
         [MethodImpl(MethodImplOptions.InternalCall), DispId(1)]
@@ -188,7 +188,7 @@ namespace Interop.FenviMex
         AIRegTargets Target { [DispId(9), MethodImpl(MethodImplOptions.InternalCall)] get; [MethodImpl(MethodImplOptions.InternalCall), DispId(9)] [param: In] set; }
     }
 
-    [ComImport, Guid("5F768A5D-7897-4371-B6A2-1542C132E689"), TypeLibType((short) 0x1040)]
+    [ComImport, Guid("5F768A5D-7897-4371-B6A2-1542C132E689"), TypeLibType(TypeLibTypeFlags.FDual | TypeLibTypeFlags.FDispatchable)]
     public interface IFPRegisterTemplate2 : IFPRegisterTemplate
     {
         [MethodImpl(MethodImplOptions.InternalCall), DispId(1)]
@@ -205,7 +205,7 @@ namespace Interop.FenviMex
         AIErrors SelectDevice([In, MarshalAs(UnmanagedType.BStr)] string serNum);
     }
 
-    [ComImport, Guid("4FC0D573-21D8-11D4-87E0-0050DA196853"), TypeLibType((short) 0x1040)]
+    [ComImport, Guid("4FC0D573-21D8-11D4-87E0-0050DA196853"), TypeLibType(TypeLibTypeFlags.FDual | TypeLibTypeFlags.FDispatchable)]
     public interface IFPRegisterTemplateX : IFPOperBaseX
     {
         [DispId(1), MethodImpl(MethodImplOptions.InternalCall)]
@@ -222,7 +222,7 @@ namespace Interop.FenviMex
         AIErrors SelectDevice([MarshalAs(UnmanagedType.BStr), In] string serNum);
     }
 
-    [ComImport, Guid("719D1841-8329-4D10-BA03-8153B10D7A34"), TypeLibType((short) 0x1040)]
+    [ComImport, Guid("719D1841-8329-4D10-BA03-8153B10D7A34"), TypeLibType(TypeLibTypeFlags.FDual | TypeLibTypeFlags.FDispatchable)]
     public interface IFPRegisterTemplateX2 : IFPRegisterTemplateX
     {
         [DispId(1), MethodImpl(MethodImplOptions.InternalCall)]
@@ -239,7 +239,7 @@ namespace Interop.FenviMex
         AIErrors SelectDevice([In, MarshalAs(UnmanagedType.BStr)] string serNum);
     }
 
-    [ComImport, Guid("43297C75-9150-4B36-9E07-5A1CA35C2403"), TypeLibType((short) 0x1040)]
+    [ComImport, Guid("43297C75-9150-4B36-9E07-5A1CA35C2403"), TypeLibType(TypeLibTypeFlags.FDual | TypeLibTypeFlags.FDispatchable)]
     public interface IFPVerifyTemplate : IFPVerifyTemplateX
     {
         [MethodImpl(MethodImplOptions.InternalCall), DispId(1)]
@@ -256,7 +256,7 @@ namespace Interop.FenviMex
         AIErrors SelectDevice([In, MarshalAs(UnmanagedType.BStr)] string serNum);
     }
 
-    [ComImport, Guid("4FC0D579-21D8-11D4-87E0-0050DA196853"), TypeLibType((short) 0x1040)]
+    [ComImport, Guid("4FC0D579-21D8-11D4-87E0-0050DA196853"), TypeLibType(TypeLibTypeFlags.FDual | TypeLibTypeFlags.FDispatchable)]
     public interface IFPVerifyTemplateX : IFPOperBaseX
     {
         [DispId(1), MethodImpl(MethodImplOptions.InternalCall)]
