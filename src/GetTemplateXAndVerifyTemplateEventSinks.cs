@@ -312,7 +312,6 @@ namespace Interop.FenviMex
         public int m_dwCookie;
 
         internal _IFPGetTemplateXEvents_SinkHelper()
-            : base()
         {
             this.m_dwCookie = 0;
             this.m_DoneDelegate = null;
@@ -664,7 +663,6 @@ namespace Interop.FenviMex
         public int m_dwCookie;
 
         internal _IFPVerifyTemplateEvents_SinkHelper()
-            : base()
         {
             this.m_dwCookie = 0;
             this.m_DoneDelegate = null;
